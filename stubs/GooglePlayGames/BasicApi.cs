@@ -1,0 +1,26 @@
+// Stand-in for the Google Play Games plugin's types that the first commit's plugin files name.
+using System;
+
+namespace GooglePlayGames.BasicApi
+{
+    public interface OnStateLoadedListener { }
+}
+
+namespace GooglePlayGames.BasicApi.Multiplayer
+{
+    public class Invitation { }
+
+    public class TurnBasedMatch { }
+}
+
+namespace GooglePlayGames.OurUtils
+{
+    public static class Misc
+    {
+        public static T CheckNotNull<T>(T value)
+        {
+            if (value == null) throw new ArgumentNullException();
+            return value;
+        }
+    }
+}
