@@ -17,7 +17,7 @@ while (!Engine.QuitCalled && (line = Console.ReadLine()) != null)
     }
     catch (FormatException)
     {
-        Console.WriteLine("commands: tap X Y | escape | wait S | show");
+        Console.WriteLine(Scenes.Commands);
     }
 }
 return 0;

@@ -10,6 +10,8 @@ public static class Scenes
 {
     public static readonly string[] Names = { "scr_client", "scr_c_google", "test_reklamy", "test_wr_knopkami", "test_wrasc", "test", "pe4at_texta" };
 
+    public const string Commands = "commands: tap X Y | escape | wait S | show";
+
     static List<string> shown = new List<string>();
 
     // The objects the script's public fields take, named as the fields, and its first frame.
@@ -126,7 +128,7 @@ public static class Scenes
         }
         else
         {
-            Console.WriteLine("commands: tap X Y | escape | wait S | show");
+            Console.WriteLine(Commands);
         }
     }
 
