@@ -176,7 +176,7 @@ public class GameTests
     {
         Scene("scr_client");
         Do("tap 140 240", "wait 0.02");
-        Assert.True(Drawn("Welcome to SPACE SNAKE 3D!"));
+        Assert.True(Drawn("The game is played on board a space"));
 
         Do("tap 568 58", "tap 100 240", "wait 1.5");
         Assert.Equal("help2", scr_com.stadija_igry);
