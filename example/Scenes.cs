@@ -116,6 +116,7 @@ public static class Scenes
             Input.escape = true;
             Frame();
             Input.escape = false;
+            Frame();
         }
         else if (w[0] == "wait" && w.Length == 2)
         {

@@ -75,7 +75,7 @@ public class scr_c_google : MonoBehaviour
         if (GUI.Button(new Rect(0, 120, 550, 40), "Post your 5000 points to the leaderboard"))
         {
             if (Social.localUser.authenticated)
-                Social.ReportScore(3000, leaderboard, (bool success) =>
+                Social.ReportScore(5000, leaderboard, (bool success) =>
                 {
                     if (success)
                     {

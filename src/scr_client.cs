@@ -64,8 +64,8 @@ public class scr_client : MonoBehaviour {
 		krol.animation.Play("rukaAction");
 		zwu4anie();
 
-		// Game logic waits until a user name is present; it starts as "guest" and is replaced
-		// after Google sign-in.
+		// Game logic waits until a user name is present; it starts empty and is set by Google
+		// sign-in, to "guest" when that fails.
 		if(scr_com.username==string.Empty){  //  ожидание логина в google
 			return;
 		}
@@ -136,9 +136,9 @@ public class scr_client : MonoBehaviour {
 	
 	void rabota_s_escape(){
 		
-		// GetKey is true on every frame the key is held, so one long press can walk back through
-		// several stages.
-		if(Input.GetKey(KeyCode.Escape) ){
+		// GetKeyDown is true only on the frame the key goes down, so one press walks back one
+		// stage.
+		if(Input.GetKeyDown(KeyCode.Escape) ){
 			if(scr_com.stadija_igry=="help2"){
 				scr_com.knopka_myshi_nazhata=false;
 				scr_com.stadija_igry="help1";

@@ -61,7 +61,7 @@ public class scr_com : MonoBehaviour {
 
 
 	public static int o4ki=0;
-	public static string username="guest";
+	public static string username=string.Empty;
 	public static string leaderboard="YOUR_LEADERBOARD_ID";
 
 

@@ -30,6 +30,7 @@ public class scr_google : MonoBehaviour {
 			else
 			{
 				Debug.Log("Login failed for some reason");
+				scr_com.username="guest";
 			}
 			
 		});

@@ -34,7 +34,7 @@ public class scr_help : MonoBehaviour {
 		soob+="The game is played on board a space\n";
 		soob+="shuttle with no gravity.\n";
 		soob+="The snake's aim is to eat\n";
-		soob+=string.Empty;
+		soob+="as many rabbits as possible.\n";
 		
 		
 		soob_D ="Herzlich Willkommen beim SPACE SNAKE 3D!\n";

@@ -19,13 +19,13 @@ public class scr_start : MonoBehaviour
 		
 		zapolnit_tab_reshenij();
 		scr_mult.sdelat_newidimoj_blishajuscuju_stenku();
-		// The figure is placed away from the head's current position, so this reads the head
-		// position as it stands before the reset below.
-		postawit_krolika();
 		scr_com.wklju4it_fonowuju_muzyku(); 
 		
 		// Must come before postawit_teni, which projects the head from this position.
 		scr_com.golowa_ro.transform.position = new Vector3(0,0,0); 
+		// The figure is placed away from the head, so this reads the head position after the
+		// reset above.
+		postawit_krolika();
 		
 		widimost_tenej(true);
 		postawit_teni();
@@ -198,13 +198,13 @@ public class scr_start : MonoBehaviour
 		na4_ustanowki_objektow_i_swjazej();
 		
 		scr_mult.sdelat_newidimoj_blishajuscuju_stenku();
-		postawit_krolika();
 		
 		uni4tozhit_pozwonki();
 		
 		widimost_tenej(true);
 		 
 		scr_com.golowa_ro.transform.position = new Vector3(0,0,0);
+		postawit_krolika();
 	}
 	
 	public static void uni4tozhit_pozwonki()

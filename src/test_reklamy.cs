@@ -43,6 +43,10 @@ public class test_reklamy : MonoBehaviour {
             bannerView.Show();
         }
     }
+    void OnDestroy()
+    {
+        bannerView.Destroy();
+    }
     private void RequestBanner()
     {
         string adUnitId = "ca-app-pub-XXXXXXXXXXXXXXXX/BANNER_AD_UNIT_ID";

@@ -204,7 +204,11 @@ public class GameTests
         Assert.Equal("na4alo", scr_com.stadija_igry);
         Assert.Contains("banner YOUR_BANNER_AD_UNIT_ID hidden", Out.ToString());
 
-        Do("tap 140 240", "tap 568 58", "escape");
+        Do("tap 140 240", "tap 568 58");
+        Input.escape = true;
+        Do("wait 0.1");
+        Input.escape = false;
+        Do("wait 0.02");
         Assert.Equal("help1", scr_com.stadija_igry);
         Do("escape");
         Assert.Equal("na4alo", scr_com.stadija_igry);

@@ -16,7 +16,7 @@ static class Play
     {
         Environment.SetEnvironmentVariable("PLAY_GAMES_USER", user);
         CultureInfo.CurrentUICulture = new CultureInfo(culture);
-        scr_com.username = "guest";
+        scr_com.username = string.Empty;
         scr_com.ch_inter_reklamy = 0;
         scr_com.timer_update = 0.05f;
         scr_com.idet_multik = false;

@@ -19,11 +19,11 @@ public class ScreenTests
 
         Do("tap 300 50", "tap 600 50", "tap 100 140", "tap 800 140", "tap 600 260", "tap 600 360", "wait 0.02");
         Assert.True(Drawn("\" scores.Length = 2\""));
-        Assert.Contains("leaderboard LEADERBOARD_ID: 3000, 7000", Out.ToString());
+        Assert.Contains("leaderboard LEADERBOARD_ID: 5000, 7000", Out.ToString());
         Assert.Contains("achievement ACHIEVEMENT_ID: 100\nachievement INCREMENTAL_ACHIEVEMENT_ID: 5", Out.ToString());
 
         Do("tap 200 360", "tap 800 140", "tap 100 220");
-        Assert.EndsWith("leaderboard LEADERBOARD_ID: 3000, 7000\n", Said);
+        Assert.EndsWith("leaderboard LEADERBOARD_ID: 5000, 7000\n", Said);
         Assert.False(Social.localUser.authenticated);
     }
 

@@ -13,7 +13,7 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-        static bool pointerBefore;
+        static bool pointerBefore, escapeBefore;
 
         // The live scene objects, children included.
         public static IReadOnlyList<GameObject> Objects => objects;
@@ -27,7 +27,7 @@ namespace UnityEngine
             objects.Clear();
             scripts.Clear();
             QuitCalled = false;
-            Input.pointer = Input.escape = pointerBefore = false;
+            Input.pointer = Input.escape = pointerBefore = escapeBefore = false;
             GUI.drawn.Clear();
         }
 
@@ -54,6 +54,8 @@ namespace UnityEngine
             Input.down = Input.pointer && !pointerBefore;
             Input.up = !Input.pointer && pointerBefore;
             pointerBefore = Input.pointer;
+            Input.escapeDown = Input.escape && !escapeBefore;
+            escapeBefore = Input.escape;
             GUI.drawn.Clear();
             foreach (MonoBehaviour s in scripts.ToArray())
             {
@@ -81,11 +83,11 @@ namespace UnityEngine
         // whether Escape is held.
         public static Vector3 mousePosition;
         public static bool pointer, escape;
-        internal static bool down, up;
+        internal static bool down, up, escapeDown;
 
         public static bool GetButtonDown(string button) => down;
         public static bool GetButtonUp(string button) => up;
-        public static bool GetKey(KeyCode key) => escape;
+        public static bool GetKeyDown(KeyCode key) => escapeDown;
     }
 
     public static class SleepTimeout
