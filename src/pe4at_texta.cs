@@ -11,7 +11,7 @@ public class pe4at_texta : MonoBehaviour {
 	}
 
 	private void WriteFile() {
-		StreamWriter file = new System.IO.StreamWriter( Application.dataPath + "/Savegames/Savegame.txt");
+		StreamWriter file = new StreamWriter( Application.dataPath + "/Savegames/Savegame.txt");
 		int size_count = 0;
 		for(int i = 0; i < 6; i++) {
 			int buffer = daj_masku_wersiny(i);
@@ -43,16 +43,16 @@ public class pe4at_texta : MonoBehaviour {
 		file.Flush();
 		file.Close();
 		if(File.Exists( Application.dataPath + "/Savegames/Savegame.txt")) {
-				MonoBehaviour.print("File written!");
+				print("File written!");
 			}
 			else {
-				MonoBehaviour.print("Error writing file");
+				print("Error writing file");
 			}
 		
 	}
 
 	private void OnGUI() {
-		GUI.Label(new Rect(200.0f, 0.0f, 300.0f, 50), string.Empty + Application.dataPath + "/Savegames");
+		GUI.Label(new Rect(200.0f, 0.0f, 300.0f, 50), Application.dataPath + "/Savegames");
 		if(GUI.Button(new Rect(0.0f, 0.0f, 150, 50), "Save")) {
 			WriteFile();
 		}

@@ -27,7 +27,7 @@ public class scr_c_google : MonoBehaviour
     public void OnGUI()
     {
         GUI.skin = skin;
-        GUI.Label(new Rect(0, 0, Screen.width, 40), string.Empty + ss);
+        GUI.Label(new Rect(0, 0, Screen.width, 40), ss);
 
         if (GUI.Button(new Rect(0, 30, 200, 40), "Log In"))
         {
@@ -38,7 +38,7 @@ public class scr_c_google : MonoBehaviour
                     if (success)
                     {
                         Debug.Log("You've successfully logged in");
-                        ss = string.Empty + Social.localUser.userName + " " + Social.localUser.state + " " + Social.localUser.id;
+                        ss = Social.localUser.userName + " " + Social.localUser.state + " " + Social.localUser.id;
                     }
                     else
                     {

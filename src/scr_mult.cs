@@ -83,7 +83,7 @@ public class scr_mult : MonoBehaviour
 		
 		Vector3 raznica = poza_stenki - poza_kamery;
 		
-		float rr = (float)Mathf.Sqrt(raznica.x*raznica.x + raznica.y*raznica.y + raznica.z*raznica.z);
+		float rr = Mathf.Sqrt(raznica.x*raznica.x + raznica.y*raznica.y + raznica.z*raznica.z);
 		
 		return rr;
 	}

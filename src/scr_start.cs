@@ -143,15 +143,14 @@ public class scr_start : MonoBehaviour
 	
 	public static void rody_tenej()
 	{
-		scr_com.ten_golowy_ro = (GameObject)(GameObject)Instantiate(scr_com.ten_golowy, new Vector3(0, 0, 0), Quaternion.identity);		
-		scr_com.ten_krolika_ro = (GameObject)(GameObject)Instantiate(scr_com.ten_krolika, new Vector3(0, 0, 0), Quaternion.identity); 
+		scr_com.ten_golowy_ro = (GameObject)Instantiate(scr_com.ten_golowy, new Vector3(0, 0, 0), Quaternion.identity);		
+		scr_com.ten_krolika_ro = (GameObject)Instantiate(scr_com.ten_krolika, new Vector3(0, 0, 0), Quaternion.identity); 
 	}
 	
 	public static void ustanowit_jazyk()
 	{
-		// Concatenating gives the enum member name, e.g. "German". Anything other than German or
-		// Russian maps to 0.
-		string strok = string.Empty + Application.systemLanguage; 
+		// The enum member name, e.g. "German". Anything other than German or Russian maps to 0.
+		string strok = Application.systemLanguage.ToString(); 
 		
 		if(strok == "German")		
 			scr_com.Nr_jazyka = 1; 
