@@ -14,22 +14,20 @@ public class pe4at_texta : MonoBehaviour {
 		StreamWriter file = new StreamWriter( Application.dataPath + "/Savegames/Savegame.txt");
 		int size_count = 0;
 		for(int i = 0; i < 6; i++) {
-			int buffer = daj_masku_wersiny(i);
-			file.WriteLine("//=========== "+buffer+" ========="+";");	
+			int maska0 = daj_masku_wersiny(i);
+			file.WriteLine("//=========== "+maska0+" ========="+";");	
 			for(int j = 0; j < 6; j++) {
-					int buffer_2 = daj_masku_wersiny(j);
+					int maska1 = daj_masku_wersiny(j);
 
 					// Pairs where the second value equals the first or its negation are skipped.
 					// For 100, both 100 and -100 are dropped.
-					bool nr_temp = (buffer == buffer_2);
-					bool inv_nr_temp = (buffer == (-buffer_2));
-					if(!(nr_temp || inv_nr_temp)) {
+					if(!(maska0 == maska1 || maska0 == -maska1)) {
 
 						// This leaves four partners per row, each with two masks: 8 lines per row
 						// and 48 entries, indexed 0 to 47.
 						for(int g = 0; g < 2; g++) {
-												int global_mask = daj_masku_4(g);
-												string str = "\t\ttab_reshenij["+size_count+"]   = new Vector4("+buffer+","+buffer_2+","+global_mask+",0);";
+												int maska2 = daj_masku_4(g);
+												string str = "\t\ttab_reshenij["+size_count+"]   = new Vector4("+maska0+","+maska1+","+maska2+",0);";
 												file.WriteLine(str);
 
 												size_count++;
@@ -62,35 +60,35 @@ public class pe4at_texta : MonoBehaviour {
 	/// Inputs 0 to 4 map to 100, 10, 1, -100 and -10; any other input gives -1.
 	/// </summary>
 	private int daj_masku_wersiny(int j) {
-		int ano = 0;
+		int maska = 0;
 		if(j == 0) {
-				ano = 100;
+				maska = 100;
 			} else if (j == 1) {
-				ano = 10;
+				maska = 10;
 			} else if (j == 2) {
-				ano = 1;
+				maska = 1;
 			} else if (j == 3) {
-				ano = -100;
+				maska = -100;
 			} else if (j == 4) {
-				ano = -10;
+				maska = -10;
 			} else {
-				ano = -1;
+				maska = -1;
 			}
-		return ano;
+		return maska;
 	}
 
 	private int daj_masku_4(int j) {
-		int ano = 0;
+		int maska = 0;
 		if(j == 0) {
-				ano = 1;
+				maska = 1;
 			} else if (j == 1) {
-				ano = 2;
+				maska = 2;
 			} else if (j == 2) {
-				ano = -1;
+				maska = -1;
 			} else {
-				ano = -2;
+				maska = -2;
 			}
-		return ano;
+		return maska;
 	}
 
 

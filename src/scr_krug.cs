@@ -12,11 +12,11 @@ public class scr_krug : MonoBehaviour {
 		float d=r;
 		float xr=x-r/2;
 		float yr=y-d/2;
-		bool rezultRarita=false;
+		bool rezultat=false;
 		if(GUI.Button(new Rect(xr, yr, r, d), string.Empty)){
-			rezultRarita=true;
+			rezultat=true;
 		}else{
-			rezultRarita=false;
+			rezultat=false;
 		}
 
 		// Texture 11 is the normal backing, 12 the highlighted one while the pointer is inside the
@@ -29,7 +29,7 @@ public class scr_krug : MonoBehaviour {
 
 		risowat_knopku(x,  y,  radius,  nr_pustushki,  Nr_ris);
 
-		return rezultRarita;
+		return rezultat;
 	}
 
 
