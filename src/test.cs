@@ -85,10 +85,10 @@ public class test : MonoBehaviour {
         GUI.DrawTexture(new Rect(x - radius, y - radius, 2 * radius, 2 * radius), risunki[nomer_ris]);
         return nazhata;
     }
-    void OnApplcationQuit()
+    void OnApplicationQuit()
     {
     }
-    void OnApplcationPause()
+    void OnApplicationPause()
     {
     }
 }
