@@ -30,7 +30,7 @@ public class scr_com : MonoBehaviour {
 
 	/// <summary>
 	/// Lookup of turn results: x and y are direction masks, z the tap region, w the signed result.
-	/// Nothing shown here fills it, so it stays all zeros unless set elsewhere.
+	/// scr_start.zapolnit_tab_reshenij fills it.
 	/// </summary>
 	public static Vector4[] tab_reshenij=new Vector4[48];
 
