@@ -23,7 +23,7 @@ public class scr_start : MonoBehaviour
 		
 		// Must come before postawit_teni, which projects the head from this position.
 		scr_com.golowa_ro.transform.position = new Vector3(0,0,0); 
-		// The figure is placed away from the head, so this reads the head position after the
+		// The rabbit is placed away from the head, so this reads the head position after the
 		// reset above.
 		postawit_krolika();
 		
@@ -110,7 +110,7 @@ public class scr_start : MonoBehaviour
 		if(N==0)
 			return;
 		
-	   // Segment shadows take the figure shadow's rotation, not their own segment's.
+	   // Segment shadows take the rabbit shadow's rotation, not their own segment's.
 	   Vector3 ugla = scr_com.ten_krolika_ro.transform.eulerAngles;		
 		
 		for (int i=0; i<N; ++i)
@@ -133,7 +133,7 @@ public class scr_start : MonoBehaviour
 	{
 		Vector3 poz = scr_com.golowa_ro.transform.position;
 		
-		// The head shadow is also turned to match the figure shadow.
+		// The head shadow is also turned to match the rabbit shadow.
 		scr_com.ten_golowy_ro.transform.eulerAngles = scr_com.ten_krolika_ro.transform.eulerAngles;
 		
 	    float mu = daj_mu(poz, proizw);
